@@ -22,7 +22,7 @@ public class AbrirPuertaPuzzle : MonoBehaviour {
 	//para cuando llegue el pj y entre en contacto con la palanca se active la animacion 
 
 	void Update () {
-		if (activarPuerta) {
+		if (activarPuerta && tiempoMov<=2.5f) {
 			transform.Translate (Vector3.left*Time.deltaTime);
 			tiempoMov+=Time.deltaTime;
 			if (tiempoMov>2.5f) {
