@@ -43,6 +43,7 @@ public class DragObjetos : MonoBehaviour {
 			RaycastHit hit,engranaje;
 			Ray ray = camaraPuzzle.ScreenPointToRay(Input.mousePosition);
 			accionFoltarBoton = false;
+			tocarSuperficie = false;
 			// The gear ray skips layer 12 while the quadrant ray below tests all layers, so both
 			// can hit different colliders on one click.
 			if(Physics.Raycast (ray, out engranaje, Mathf.Infinity, layerMask)){
