@@ -23,8 +23,9 @@ public class BtnInteraccionAcciones : MonoBehaviour {
 	}
 
 	void OnTriggerEnter (Collider col) {
-		if (col.GetComponent<GestorPuzzles> () != null) {
-			puzzleCercano = col.GetComponent<GestorPuzzles> ();
+		GestorPuzzles puzzle = col.GetComponent<GestorPuzzles> ();
+		if (puzzle != null) {
+			puzzleCercano = puzzle;
 		}
 	}
 
