@@ -44,11 +44,12 @@ public class Escena {
 			} else if (comando == "caminar" && jugador != null) {
 				jugador.position = new Vector3 (numero (partes, 1), numero (partes, 2), numero (partes, 3));
 			} else if (comando == "boton") {
-				GameObject boton = GameObject.Find (partes.Length > 1 ? partes [1] : "");
-				if (boton == null || boton.GetComponent<Button> () == null) {
+				GameObject objetoBoton = GameObject.Find (partes.Length > 1 ? partes [1] : "");
+				Button boton = objetoBoton == null ? null : objetoBoton.GetComponent<Button> ();
+				if (boton == null) {
 					return "error: no hay boton " + string.Join (" ", partes, 1, partes.Length - 1);
 				}
-				Motor.Clic (boton.GetComponent<Button> ());
+				Motor.Clic (boton);
 			} else if (comandosPropios.TryGetValue (comando, out accionPropia)) {
 				accionPropia (partes);
 			} else {
