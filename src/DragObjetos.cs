@@ -28,7 +28,7 @@ public class DragObjetos : MonoBehaviour {
 
 	//perdon por tener tantos ifs
 
-	void FixedUpdate () {
+	void Update () {
 		if (g_p_c.moviendoEngranajes) {
 			return;
 		}
