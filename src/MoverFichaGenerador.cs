@@ -155,13 +155,17 @@ public class MoverFichaGenerador : MonoBehaviour {
 	void OnTriggerExit(Collider col){
 		// Only the tile that owns the slot releases it, so passing over an occupied slot leaves
 		// the count alone.
-		if (col.CompareTag ("FichaPuzzle") && slotActual.fichaActual == this) {
-			if (direccionFlecha == slotActual.direccionSlot) {
+		GestorSlotGenerador slotSaliente = col.GetComponent<GestorSlotGenerador> ();
+		if (col.CompareTag ("FichaPuzzle") && slotSaliente.fichaActual == this) {
+			if (direccionFlecha == slotSaliente.direccionSlot) {
 				managerPuzzle.fichasCorrectas --;
 			}
-			slotActual.fichaActual = null;
-			slotAnterior = slotActual;
-			slotActual = null;
+			slotSaliente.fichaActual = null;
+			slotAnterior = slotSaliente;
+			// The tile may already stand in a slot it entered before leaving this one.
+			if (slotActual == slotSaliente) {
+				slotActual = null;
+			}
 		}
 	}
 

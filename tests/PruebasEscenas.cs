@@ -130,6 +130,15 @@ public class PruebasEscenas {
 	}
 
 	[Fact]
+	public void UnaFichaEntraEnUnSlotQueSeSolapaAntesDeSalirDelSuyo () {
+		iniciar ("generador");
+		buscar<BoxCollider> ("Slot20").size = buscar<BoxCollider> ("Slot30").size = new Vector3 (2.5f, 0.5f, 0.5f);
+		Assert.StartsWith ("correctas 9 ", ejecutar (entrar + "; pulsar 580 180; mover 580 180; mover 550 180; soltar 550 180; esperar 0.1"));
+		Assert.Null (buscar<GestorSlotGenerador> ("Slot30").fichaActual);
+		Assert.NotNull (buscar<GestorSlotGenerador> ("Slot20").fichaActual);
+	}
+
+	[Fact]
 	public void PausaDevuelveElControl () {
 		iniciar ("generador");
 		Assert.StartsWith ("correctas 8 PuzzleActivo False", ejecutar (entrar + "; boton Pausa"));
