@@ -115,8 +115,8 @@ public class MoverFichaGenerador : MonoBehaviour {
 	}
 
 	public void OnEndDragDelegate(PointerEventData data){
-		if (!verificandoPunto) {
-			// slotAnterior must be set, or this throws when a drag ends without a slot.
+		// Only a drag that began while the puzzle was active moved the tile.
+		if (!verificandoPunto && moviendoFicha) {
 			tr.position = slotAnterior.transform.position;
 		}
 		moviendoFicha = false;

@@ -141,7 +141,7 @@ public class PruebasEscenas {
 	[Fact]
 	public void PausaDevuelveElControl () {
 		iniciar ("generador");
-		Assert.StartsWith ("correctas 8 PuzzleActivo False", ejecutar (entrar + "; boton Pausa"));
+		Assert.StartsWith ("correctas 8 PuzzleActivo False", ejecutar (entrar + "; boton Pausa; " + arrastrar ("220 180", "220 240")));
 		Assert.False (buscar<EventosMapa> ("Jugador").movimientoRestringido);
 		Assert.True (buscar<Button> ("Interaccion").enabled);
 	}
