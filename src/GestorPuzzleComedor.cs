@@ -27,8 +27,6 @@ public class GestorPuzzleComedor : GestorPuzzles {
 	void Start () {
 		puzzleActivo = false;
 		moviendoEngranajes =false;
-		// Runs before ge and audioSource are looked up, so it must not use them.
-		comprobarPuzzle();
 		objetoCamara.SetActive (false);
 		if (ge == null) {
 			ge = GameObject.Find ("GestorEscena").GetComponent<GestorEscena>();
@@ -37,6 +35,8 @@ public class GestorPuzzleComedor : GestorPuzzles {
 			colPuzzle = GetComponent<BoxCollider> ();
 		}
 		audioSource = GetComponent<AudioSource> ();
+		// Runs after the lookups, as it disables colPuzzle when the puzzle was solved before.
+		comprobarPuzzle();
 	}
 
 	//Entrar y salir del puzzle

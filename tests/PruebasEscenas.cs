@@ -105,6 +105,8 @@ public class PruebasEscenas {
 	public void UnComedorYaResueltoNoSeAbre () {
 		escena = Escenas.construir ("comedor");
 		buscar<GestorPuzzleComedor> ("PuzzleComedor").puzzleActivado = 1;
+		// As when the inspector leaves it empty.
+		Motor.Asignar (buscar<GestorPuzzleComedor> ("PuzzleComedor"), "colPuzzle", null);
 		escena.iniciar ();
 		Assert.False (buscar<BoxCollider> ("PuzzleComedor").enabled);
 		Assert.Contains ("puzzleActivo False", ejecutar (entrar));
