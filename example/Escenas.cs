@@ -37,7 +37,7 @@ public static class Escenas {
 	static Escena cofre () {
 		Camera camara = nuevaCamara ("Camara", 0, 0);
 		GestorPuzleCofre gestor = new GameObject ("Cofre").AddComponent<GestorPuzleCofre> ();
-		float[] grados = { 288, 252, 324 };
+		float[] grados = { 288, 180, 324 };
 		for (int i = 0; i < 3; i++) {
 			GameObject dial = objeto ("Cerradura" + (i + 1), 3 * i - 3, 0, 0);
 			caja (dial, 2, 2, 1, false);

@@ -22,7 +22,7 @@ public class GestorPuzleCofre : MonoBehaviour {
 		if (!cerraduras[0].moviendome && !cerraduras[1].moviendome && !cerraduras[2].moviendome) {
 			if (numCerradura == 1) {
 				cerraduras [0].girarCerradura (1);
-				cerraduras [1].girarCerradura (2);
+				cerraduras [1].girarCerraduraIzquierda (2);
 			} else if (numCerradura == 2) {
 				cerraduras [1].girarCerradura (1);
 				cerraduras [2].girarCerraduraIzquierda (2);

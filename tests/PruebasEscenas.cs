@@ -69,8 +69,8 @@ public class PruebasEscenas {
 	[Fact]
 	public void ElCofreIgnoraSoltarEnElMismoPuntoYMientrasGira () {
 		iniciar ("cofre");
-		Assert.Equal ("cerraduras 288 252 324 puzzleActivo True", ejecutar ("pulsar 220 300; soltar 220 300; esperar 1"));
-		Assert.Equal ("cerraduras 324 324 324 puzzleActivo True", ejecutar ("pulsar 220 300; soltar 280 300; pulsar 220 300; soltar 280 300; esperar 1"));
+		Assert.Equal ("cerraduras 288 180 324 puzzleActivo True", ejecutar ("pulsar 220 300; soltar 220 300; esperar 1"));
+		Assert.Equal ("cerraduras 324 108 324 puzzleActivo True", ejecutar ("pulsar 220 300; soltar 280 300; pulsar 220 300; soltar 280 300; esperar 1"));
 	}
 
 	[Fact]
