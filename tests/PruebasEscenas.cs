@@ -104,9 +104,10 @@ public class PruebasEscenas {
 	[Fact]
 	public void UnComedorYaResueltoNoSeAbre () {
 		escena = Escenas.construir ("comedor");
-		buscar<GestorPuzzleComedor> ("PuzzleComedor").puzzleActivado = 1;
+		GestorPuzzleComedor gestor = buscar<GestorPuzzleComedor> ("PuzzleComedor");
+		gestor.puzzleActivado = 1;
 		// As when the inspector leaves it empty.
-		Motor.Asignar (buscar<GestorPuzzleComedor> ("PuzzleComedor"), "colPuzzle", null);
+		Motor.Asignar (gestor, "colPuzzle", null);
 		escena.iniciar ();
 		Assert.False (buscar<BoxCollider> ("PuzzleComedor").enabled);
 		Assert.Contains ("puzzleActivo False", ejecutar (entrar));
@@ -135,7 +136,7 @@ public class PruebasEscenas {
 	public void UnaFichaEntraEnUnSlotQueSeSolapaAntesDeSalirDelSuyo () {
 		iniciar ("generador");
 		buscar<BoxCollider> ("Slot20").size = buscar<BoxCollider> ("Slot30").size = new Vector3 (2.5f, 0.5f, 0.5f);
-		Assert.StartsWith ("correctas 9 ", ejecutar (entrar + "; pulsar 580 180; mover 580 180; mover 550 180; soltar 550 180; esperar 0.1"));
+		Assert.StartsWith ("correctas 9 ", ejecutar (entrar + "; " + arrastrar ("580 180", "550 180") + "; esperar 0.1"));
 		Assert.Null (buscar<GestorSlotGenerador> ("Slot30").fichaActual);
 		Assert.NotNull (buscar<GestorSlotGenerador> ("Slot20").fichaActual);
 	}
