@@ -72,22 +72,22 @@ public class DragObjetos : MonoBehaviour {
 				case "SuperiorDerecha":
 					AuxPosicion = 1;
 					tap = true;
-					posicionInicialToque =UnityEngine.Input.mousePosition;;
+					posicionInicialToque =Input.mousePosition;
 					break;
 				case "SuperiorIzquierda":
 					AuxPosicion = 2;
 					tap = true;
-					posicionInicialToque =UnityEngine.Input.mousePosition;;
+					posicionInicialToque =Input.mousePosition;
 					break;
 				case "InferiorDerecha":
 					AuxPosicion = 3;
 					tap = true;
-					posicionInicialToque =UnityEngine.Input.mousePosition;
+					posicionInicialToque =Input.mousePosition;
 					break;
 				case "InferiorIzquierda":
 					AuxPosicion = 4;
 					tap = true;
-					posicionInicialToque =UnityEngine.Input.mousePosition;;
+					posicionInicialToque =Input.mousePosition;
 					break;
 				default:
 					print(" se toco una opcion incorrecta-->"+hit.collider.name);
@@ -96,7 +96,6 @@ public class DragObjetos : MonoBehaviour {
 				}
 			}
 		}else if(Input.GetMouseButtonUp(0)){
-			captarDelta = Vector2.zero;
 			captarDelta = (Vector2)Input.mousePosition - posicionInicialToque;
 			// Drags of 100 px or less are ignored, as is a release with no gear touched first.
 			if (captarDelta.magnitude>100&& tocarSuperficie) {
