@@ -11,16 +11,16 @@ public class DragObjetos : MonoBehaviour {
 	private Vector2 posicionInicialToque;
 	public Camera camaraPuzzle;
 	private int AuxPosicion;
-	private int auxIdiceObjetivo;
+	private int auxIndiceObjetivo;
 	public LayerMask lm;
 	public GestorPuzzleComedor g_p_c;
-	private bool accionFoltarBoton;
+	private bool accionSoltarBoton;
 	private bool tocarSuperficie;
 	public RotacionPuzzle[] rotacionPuzzle = new RotacionPuzzle[4];
 	void Start () {
 		g_p_c = GetComponent<GestorPuzzleComedor> ();
 		AuxPosicion = 0;
-		auxIdiceObjetivo = 0;
+		auxIndiceObjetivo = 0;
 		 // -1 is all layers; this mask is unused, and the raycasts use the local layerMask.
 		 lm.value = -1;
 		tocarSuperficie = false;
@@ -42,26 +42,26 @@ public class DragObjetos : MonoBehaviour {
 		if (Input.GetMouseButtonDown (0)) {
 			RaycastHit hit,engranaje;
 			Ray ray = camaraPuzzle.ScreenPointToRay(Input.mousePosition);
-			accionFoltarBoton = false;
+			accionSoltarBoton = false;
 			tocarSuperficie = false;
 			// The gear ray skips layer 12 while the quadrant ray below tests all layers, so both
 			// can hit different colliders on one click.
 			if(Physics.Raycast (ray, out engranaje, Mathf.Infinity, layerMask)){
 				switch (engranaje.collider.name) {
 				case "engranage1":
-					auxIdiceObjetivo = 0;
+					auxIndiceObjetivo = 0;
 					tocarSuperficie = true;
 					break;
 				case "engranage2":
-					auxIdiceObjetivo = 1;
+					auxIndiceObjetivo = 1;
 					tocarSuperficie = true;
 					break;
 				case "engranage3":
-					auxIdiceObjetivo = 2;
+					auxIndiceObjetivo = 2;
 					tocarSuperficie = true;
 					break;
 				case "engranage4":
-					auxIdiceObjetivo = 3;
+					auxIndiceObjetivo = 3;
 					tocarSuperficie = true;
 					break;
 				}
@@ -99,14 +99,14 @@ public class DragObjetos : MonoBehaviour {
 			captarDelta = (Vector2)Input.mousePosition - posicionInicialToque;
 			// Drags of 100 px or less are ignored, as is a release with no gear touched first.
 			if (captarDelta.magnitude>100&& tocarSuperficie) {
-				accionFoltarBoton = true;
+				accionSoltarBoton = true;
 				tocarSuperficie = false;
 			}
 		}
 
 		//parte para girar el objeto
-		if(accionFoltarBoton){
-			accionFoltarBoton = false;
+		if(accionSoltarBoton){
+			accionSoltarBoton = false;
 			float difX = captarDelta.x;
 			float difY = captarDelta.y;
 				if (AuxPosicion == 0 || AuxPosicion > 4) {
@@ -117,53 +117,53 @@ public class DragObjetos : MonoBehaviour {
 				case 1:
 					if (Mathf.Abs (difX) > Mathf.Abs (difY)) {//faltas derechas
 						if (difX < difY) {
-							rotacionPuzzle [auxIdiceObjetivo].girarDerecha ();
+							rotacionPuzzle [auxIndiceObjetivo].girarDerecha ();
 						} else {
-							rotacionPuzzle [auxIdiceObjetivo].girarIzquierda ();
+							rotacionPuzzle [auxIndiceObjetivo].girarIzquierda ();
 						}
 					} else if(difY < difX){
-						rotacionPuzzle [auxIdiceObjetivo].girarIzquierda ();
+						rotacionPuzzle [auxIndiceObjetivo].girarIzquierda ();
 					}else{
-						rotacionPuzzle [auxIdiceObjetivo].girarDerecha ();
+						rotacionPuzzle [auxIndiceObjetivo].girarDerecha ();
 					}
 					break;
 				case 2:
 					if (Mathf.Abs (difX) > Mathf.Abs (difY)) {	//faltas Derechass
 						if (difX < difY) {
-							rotacionPuzzle [auxIdiceObjetivo].girarDerecha ();
+							rotacionPuzzle [auxIndiceObjetivo].girarDerecha ();
 						} else {
-							rotacionPuzzle [auxIdiceObjetivo].girarIzquierda ();
+							rotacionPuzzle [auxIndiceObjetivo].girarIzquierda ();
 						}
 					}else if(difY < difX){
-						rotacionPuzzle [auxIdiceObjetivo].girarDerecha ();
+						rotacionPuzzle [auxIndiceObjetivo].girarDerecha ();
 					}else{
-						rotacionPuzzle [auxIdiceObjetivo].girarIzquierda ();
+						rotacionPuzzle [auxIndiceObjetivo].girarIzquierda ();
 					}
 					break;
 				case 3:
 					if (Mathf.Abs (difX) > Mathf.Abs (difY)) {		// faltas izq
 						if (difX < difY) {
-							rotacionPuzzle [auxIdiceObjetivo].girarIzquierda ();
+							rotacionPuzzle [auxIndiceObjetivo].girarIzquierda ();
 						} else {
-							rotacionPuzzle [auxIdiceObjetivo].girarDerecha ();
+							rotacionPuzzle [auxIndiceObjetivo].girarDerecha ();
 						}
 					} else if(difY < difX){
-						rotacionPuzzle [auxIdiceObjetivo].girarIzquierda ();
+						rotacionPuzzle [auxIndiceObjetivo].girarIzquierda ();
 					}else{
-						rotacionPuzzle [auxIdiceObjetivo].girarDerecha ();
+						rotacionPuzzle [auxIndiceObjetivo].girarDerecha ();
 					}
 					break;
 				case 4:
 					if (Mathf.Abs (difX) > Mathf.Abs (difY)) {		//faltas Izquierdaes
 						if (difX < difY) {
-							rotacionPuzzle [auxIdiceObjetivo].girarIzquierda ();
+							rotacionPuzzle [auxIndiceObjetivo].girarIzquierda ();
 						} else {
-							rotacionPuzzle [auxIdiceObjetivo].girarDerecha ();
+							rotacionPuzzle [auxIndiceObjetivo].girarDerecha ();
 						}
 					} else if(difY < difX){
-						rotacionPuzzle [auxIdiceObjetivo].girarDerecha ();
+						rotacionPuzzle [auxIndiceObjetivo].girarDerecha ();
 					}else{
-						rotacionPuzzle [auxIdiceObjetivo].girarIzquierda ();
+						rotacionPuzzle [auxIndiceObjetivo].girarIzquierda ();
 					}
 					break;
 				}
