@@ -37,7 +37,7 @@ public class DragObjet : MonoBehaviour, IBeginDragHandler, IDragHandler,IEndDrag
 	}
 
 	public void OnEndDrag(PointerEventData eventData){
-		print (string.Empty+name+mousePosition);
+		print (name+mousePosition);
 	}
 
 
@@ -57,7 +57,6 @@ public class DragObjet : MonoBehaviour, IBeginDragHandler, IDragHandler,IEndDrag
 	public void OnMouseUp(){
 		if (gpc.puzzleActivo) {
 			Vector3 posActual = new Vector3 (Input.mousePosition.x-posX, Input.mousePosition.y-posY, posicionInicialDrag.z);
-			Vector3 posMouse= camara.ScreenToWorldPoint(posActual);
 			// Any leftward or downward shift counts as left, even with a larger move up or right;
 			// with no shift at all neither side runs.
 			if (posicionInicialDrag.x > posActual.x || posicionInicialDrag.y > posActual.y){
